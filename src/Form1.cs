@@ -180,6 +180,8 @@ namespace MS8236DataView
             // The thread starts after the port list is filled, so its first count comparison is
             // against the list shown.
             ComCheckThread = new System.Threading.Thread(ComCheckThread_Task);
+            // A background thread, so that the process ends when the window closes.
+            ComCheckThread.IsBackground = true;
             ComCheckThread.Start();
         }
 
@@ -1660,13 +1662,15 @@ namespace MS8236DataView
                                     this.TimeBuffer[i] = System.Convert.ToInt32(dataGridView1.Rows[i + d].Cells[0].Value.ToString());
                                 }
                             }
+                            // The rows read fill the first entries of the buffers.
+                            ValueIndex = dataGridView1.Rows.Count - d;
                             //draw image
 
                             list.Clear();
-                            for (int i = 0; i < ValueBuffer.Length; i++)
+                            for (int i = 0; i < ValueIndex; i++)
                             {
                                 int d1 = TimeBuffer[i];
-                                int d2 = (int)ValueBuffer[i];
+                                double d2 = ValueBuffer[i];
                                 list.Add(d1, d2);
                             }
 

@@ -97,7 +97,9 @@ namespace MS8236DataView.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in new ArrayList(Application.OpenForms))
+                var forms = new ArrayList(Application.OpenForms);
+                forms.Reverse(); // the newest first: a message box over its file dialog
+                foreach (Form f in forms)
                 {
                     FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     bool fileDialog = f.GetType().Name == "DialogForm";
@@ -120,7 +122,8 @@ namespace MS8236DataView.Tests
                     {
                         if (c is Button && (fileDialog ? c.Text == "Save" || c.Text == "Open" : c.Text == answer))
                         {
-                            ((Button)c).PerformClick();
+                            // clicked after this tick, so that a dialog it opens is answered too
+                            f.BeginInvoke((Action)((Button)c).PerformClick);
                             return;
                         }
                     }
