@@ -50,7 +50,7 @@ namespace MS8236DataView
         {
             InitializeComponent();
            
-            // Convert.ToSingle parses the display text with the current culture. Fixing the
+            // float.TryParse parses the display text with the current culture. Fixing the
             // culture to English keeps '.' as the decimal separator whatever the system locale is.
             // The UI culture also decides which resource strings ResourceManager returns.
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en");
@@ -102,16 +102,23 @@ namespace MS8236DataView
         private void Form1_Load(object sender, EventArgs e)
         {
             // Fonts shipped in the startup folder are copied into the system font folder only when
-            // missing. For arial.ttf, both capitalisations of the file name are checked.
+            // missing. For arial.ttf, both capitalisations of the file name are checked. A user
+            // without the right to write the system font folder goes on without the copies.
             string fDest = Application.StartupPath + "\\Let's go Digital Regular.ttf";
-            if (!File.Exists(@"C:\Windows\Fonts\Let's go Digital Regular.ttf"))
+            try
             {
-                System.IO.File.Copy(fDest, @"C:\Windows\Fonts\Let's go Digital Regular.ttf", true);
+                if (!File.Exists(@"C:\Windows\Fonts\Let's go Digital Regular.ttf"))
+                {
+                    System.IO.File.Copy(fDest, @"C:\Windows\Fonts\Let's go Digital Regular.ttf", true);
+                }
+                fDest = Application.StartupPath + "\\arial.ttf";
+                if (!File.Exists(@"C:\Windows\Fonts\arial.ttf") && !File.Exists(@"C:\Windows\Fonts\Arial.ttf"))
+                {
+                    System.IO.File.Copy(fDest, @"C:\Windows\Fonts\arial.ttf", true);
+                }
             }
-            fDest = Application.StartupPath + "\\arial.ttf";
-            if (!File.Exists(@"C:\Windows\Fonts\arial.ttf") && !File.Exists(@"C:\Windows\Fonts\Arial.ttf"))
+            catch (UnauthorizedAccessException)
             {
-                System.IO.File.Copy(fDest, @"C:\Windows\Fonts\arial.ttf", true);
             }
 
             mPane = this.zedGraphControl1.GraphPane;     // 获取GraphPane 对象
@@ -173,8 +180,8 @@ namespace MS8236DataView
             startToolStripMenuItem.Enabled = true;
             stopToolStripMenuItem.Enabled = false;
             
-            // ComCheckThread_Task changes the toolbar and the timer from its own thread. This
-            // turns off the check that would otherwise throw on such access.
+            // ComCheckThread_Task reads the port box from its own thread. This turns off the
+            // check that would otherwise throw on such access.
             Form1.CheckForIllegalCrossThreadCalls = false;
             
             // The thread starts after the port list is filled, so its first count comparison is
@@ -201,36 +208,42 @@ namespace MS8236DataView
                 {
                     if (port .Length != toolStripComboBox1.Items.Count )
                     {
-                        // A disabled Start button is how this thread tells that acquisition is
-                        // running.
-                        if (toolStripButton5.Enabled == false)
+                        // The change runs on the window's thread, between two ticks of timer1.
+                        this.Invoke((MethodInvoker)delegate
                         {
+                            // A disabled Start button is how this thread tells that acquisition is
+                            // running.
+                            if (toolStripButton5.Enabled == false)
+                            {
                             
-                            try
-                            {
-                                MySerialPort.Close();
+                                try
+                                {
+                                    MySerialPort.Close();
+                                }
+                                catch (InvalidOperationException s)
+                                {
+                                    MessageBox.Show(this, s.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+                                }
                             }
-                            catch (InvalidOperationException s)
+                            this.toolStripComboBox1.Items.Clear();
+                            for (int k = 0; k < port.Length; k++)
                             {
-                                MessageBox.Show(this, s.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+                                string serialPort = port[k];
+                                this.toolStripComboBox1.Items.Add(serialPort);
                             }
-                        }
-                        this.toolStripComboBox1.Items.Clear();
-                        for (int k = 0; k < port.Length; k++)
-                        {
-                            string serialPort = port[k];
-                            this.toolStripComboBox1.Items.Add(serialPort);
-                        }
-                        // Selects the last port, the same rule as in Form1_Load.
-                        this.toolStripComboBox1.SelectedIndex = this.toolStripComboBox1.Items.Count - 1;
-                        toolStripButton5.Enabled = true;
-                        toolStripButton6.Enabled = false;
-                        timer1.Stop();
-                        RunStopStatus = false;
+                            // Selects the last port, the same rule as in Form1_Load.
+                            this.toolStripComboBox1.SelectedIndex = this.toolStripComboBox1.Items.Count - 1;
+                            toolStripButton5.Enabled = true;
+                            toolStripButton6.Enabled = false;
+                            startToolStripMenuItem.Enabled = true;
+                            stopToolStripMenuItem.Enabled = false;
+                            timer1.Stop();
+                            RunStopStatus = false;
 
-                        this.toolStripComboBox1.Enabled = true;
-                        this.toolStripComboBox2.Enabled = true;
-                      }
+                            this.toolStripComboBox1.Enabled = true;
+                            this.toolStripComboBox2.Enabled = true;
+                        });
+                    }
                 }
             }
         }
@@ -294,6 +307,7 @@ namespace MS8236DataView
                     }
                     sw.Close();
                     myStream.Close();
+                    MessageBox.Show(ss, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
                 }
                 catch (Exception e)
                 {
@@ -303,7 +317,6 @@ namespace MS8236DataView
                 {
                     sw.Close();
                     myStream.Close();
-                    MessageBox.Show(ss, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
                 }
             }
         }
@@ -1173,7 +1186,7 @@ namespace MS8236DataView
             // Text containing 'L' cannot be parsed, so the point is pinned to the Y-axis limit set
             // above for this frame: the minimum when a '-' is present, otherwise the maximum. The
             // range blocks must run before this step for that to hold. Any other non-numeric text,
-            // including an empty display, makes Convert.ToSingle throw.
+            // such as the blank display of a mode change, gives NaN, which the chart leaves out.
             if (t.Length > 1)
             {
                 char[] cc1 = { '-' };
@@ -1189,9 +1202,9 @@ namespace MS8236DataView
                     y = (float)zedGraphControl1.GraphPane.YAxis.Scale.Max;
                 }
             }
-            else
+            else if (!float.TryParse(str1, out y))
             {
-                y = System.Convert.ToSingle(str1);
+                y = float.NaN;
             }
 
             //fill buffer
@@ -1263,31 +1276,56 @@ namespace MS8236DataView
 
             if (MySerialPort.IsOpen)
             {
-                // A frame is 22 bytes starting with the four header bytes tested below. With more
-                // than 22 bytes waiting, everything is read and searched for a header. With
-                // exactly 22, they are read as one frame. With fewer, nothing is read and the next
-                // tick tries again.
-                if (MySerialPort.BytesToRead > 22)
+                // A meter unplugged while running makes the port throw until ComCheckThread_Task
+                // sees the port list change and stops acquisition.
+                try
                 {
-                    buf = new byte[MySerialPort.BytesToRead];
-                    MySerialPort.Read(buf, 0, buf.Length);
-                    // Only the first header in this batch is decoded. Every byte read here is
-                    // consumed, so later frames in the same batch and any partial frame are
-                    // dropped. If no header is found, the loop ends with i at buf.Length - 3,
-                    // which fails the length test below, and the batch is discarded.
-                    for (i = 0; i < buf.Length - 3; i++)
+                    // A frame is 22 bytes starting with the four header bytes tested below. With more
+                    // than 22 bytes waiting, everything is read and searched for a header. With
+                    // exactly 22, they are read as one frame. With fewer, nothing is read and the next
+                    // tick tries again.
+                    if (MySerialPort.BytesToRead > 22)
                     {
-                        if ((buf[i] == 0xAA) && (buf[i + 1] == 0X55) && (buf[i + 2] == 0X52) && (buf[i + 3] == 0X24))
+                        buf = new byte[MySerialPort.BytesToRead];
+                        MySerialPort.Read(buf, 0, buf.Length);
+                        // Only the first header in this batch is decoded. Every byte read here is
+                        // consumed, so later frames in the same batch and any partial frame are
+                        // dropped. If no header is found, the loop ends with i at buf.Length - 3,
+                        // which fails the length test below, and the batch is discarded.
+                        for (i = 0; i < buf.Length - 3; i++)
                         {
-                            break;
+                            if ((buf[i] == 0xAA) && (buf[i + 1] == 0X55) && (buf[i + 2] == 0X52) && (buf[i + 3] == 0X24))
+                            {
+                                break;
+                            }
                         }
+                        if (buf.Length - i >= 22)
+                        {
+                            byte[] tempbuffer = new byte[22];
+                            // The copy starts at the header, so the byte indexes used in DataTreat
+                            // count from the header's first byte.
+                            System.Array.Copy(buf, i, tempbuffer, 0, 22);
+                            if ((tempbuffer[0] == 0xAA) && (tempbuffer[1] == 0X55) && (tempbuffer[2] == 0X52) && (tempbuffer[3] == 0X24))
+                            {
+                                DataTreat(tempbuffer);
+                                SaveDataFlag = true;
+                            }
+                            else
+                            {
+                                buf = new byte[MySerialPort.BytesToRead];
+                                MySerialPort.Read(buf, 0, buf.Length);
+                            }
+                            toolStripLabel2.Text = MySerialPort.BytesToRead.ToString();
+                        }
+
                     }
-                    if (buf.Length - i >= 22)
+                    else if (MySerialPort.BytesToRead == 22)
                     {
                         byte[] tempbuffer = new byte[22];
-                        // The copy starts at the header, so the byte indexes used in DataTreat
-                        // count from the header's first byte.
-                        System.Array.Copy(buf, i, tempbuffer, 0, 22);
+                        // With exactly 22 bytes waiting, the data is taken as a frame without
+                        // searching. On a header mismatch, whatever has arrived since is read and
+                        // dropped.
+                        MySerialPort.Read(tempbuffer, 0, 22);
                         if ((tempbuffer[0] == 0xAA) && (tempbuffer[1] == 0X55) && (tempbuffer[2] == 0X52) && (tempbuffer[3] == 0X24))
                         {
                             DataTreat(tempbuffer);
@@ -1295,33 +1333,16 @@ namespace MS8236DataView
                         }
                         else
                         {
+                            ResourceManager rm2 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                            rm2.GetString("number1");
                             buf = new byte[MySerialPort.BytesToRead];
                             MySerialPort.Read(buf, 0, buf.Length);
                         }
                         toolStripLabel2.Text = MySerialPort.BytesToRead.ToString();
                     }
-
                 }
-                else if (MySerialPort.BytesToRead == 22)
+                catch (IOException)
                 {
-                    byte[] tempbuffer = new byte[22];
-                    // With exactly 22 bytes waiting, the data is taken as a frame without
-                    // searching. On a header mismatch, whatever has arrived since is read and
-                    // dropped.
-                    MySerialPort.Read(tempbuffer, 0, 22);
-                    if ((tempbuffer[0] == 0xAA) && (tempbuffer[1] == 0X55) && (tempbuffer[2] == 0X52) && (tempbuffer[3] == 0X24))
-                    {
-                        DataTreat(tempbuffer);
-                        SaveDataFlag = true;
-                    }
-                    else
-                    {
-                        ResourceManager rm2 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                        rm2.GetString("number1");
-                        buf = new byte[MySerialPort.BytesToRead];
-                        MySerialPort.Read(buf, 0, buf.Length);
-                    }
-                    toolStripLabel2.Text = MySerialPort.BytesToRead.ToString();
                 }
             }
 
@@ -1620,9 +1641,9 @@ namespace MS8236DataView
                                             y = (float)zedGraphControl1.GraphPane.YAxis.Scale.Max;
                                         }
                                     }
-                                    else
+                                    else if (!float.TryParse(str1, out y))
                                     {
-                                        y = System.Convert.ToSingle(str1);
+                                        y = float.NaN;
                                     }
                                     this.ValueBuffer[i] = y;
                                     this.TimeBuffer[i] = System.Convert.ToInt32(dataGridView1.Rows[i + d].Cells[0].Value.ToString());
@@ -1654,9 +1675,9 @@ namespace MS8236DataView
                                             y = (float)zedGraphControl1.GraphPane.YAxis.Scale.Max;
                                         }
                                     }
-                                    else
+                                    else if (!float.TryParse(str1, out y))
                                     {
-                                        y = System.Convert.ToSingle(str1);
+                                        y = float.NaN;
                                     }
                                     this.ValueBuffer[i] = y;
                                     this.TimeBuffer[i] = System.Convert.ToInt32(dataGridView1.Rows[i + d].Cells[0].Value.ToString());

@@ -8,7 +8,7 @@ The frame layout is the one Form1.DataTreat decodes.
 
 A reading is what the display shows, then its unit and mode words, for example:
   "1.234 V"  "-0.56 mA AC"  "0L kOhm"  "25 C"  "47.5 %"  "1.2 uF"  "0.512 diode"  "220 hFE"
-  "3.300 V MAX"
+  "3.300 V MAX"  "---- V" (dashes, as during a mode change)
 Units: V mV uV A mA uA Ohm kOhm MOhm Hz kHz MHz nF uF mF C F (degrees) % hFE diode.
 Words: AC DC AUTO REL MAX MIN PEAK USB beep.
 """
@@ -77,7 +77,7 @@ def encode(reading):
     # The bar: bytes 11 to 17 count 8 segments each and byte 18 its low 4, 60 in all, in
     # proportion to the displayed count over 6000.
     digits = text.replace('.', '')
-    size = 60 if 'L' in digits else min(60, int(digits) * 60 // 6000)
+    size = 60 if 'L' in digits else min(60, int(digits) * 60 // 6000) if digits.isdigit() else 0
     for index in range(11, 19):
         n = min(size, 8 if index < 18 else 4)
         frame[index] |= (1 << n) - 1

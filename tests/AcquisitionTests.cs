@@ -153,11 +153,21 @@ namespace MS8236DataView.Tests
                 int before = ports.Items.Count;
                 using (new Pty("/dev/ttyUSB8"))
                 {
+                    // While the window's thread is busy, the watch waits for it
+                    System.Threading.Thread.Sleep(2500);
+                    Assert.True(ui.Get<SerialPort>("MySerialPort").IsOpen);
+                    Assert.Equal(before, ports.Items.Count);
                     Assert.True(Ui.PumpUntil(() => ports.Items.Count == before + 1, 4000));
                     Ui.Pump(100);
                     Assert.Contains("Serial port (/dev/ttyUSB8)", ports.Items.Cast<string>());
                     AssertStopped(ui);
+                    ui.StartOn("/dev/ttyUSB8");
                 }
+                // The meter being read is unplugged
+                ui.Call("timer1_Tick", null, EventArgs.Empty);
+                Assert.True(Ui.PumpUntil(() => ports.Items.Count == before, 4000));
+                Ui.Pump(100);
+                AssertStopped(ui);
             }
         }
     }

@@ -63,6 +63,21 @@ namespace MS8236DataView.Tests
         }
 
         [Fact]
+        public void ADisplayWithoutANumberAddsItsRowButNoPoint()
+        {
+            using (var ui = new Ui())
+            {
+                // dashes, as during a mode change
+                double value;
+                string[] row = Decode(ui, Frame(Minus, Minus, Minus, Minus, 21, 0x08), out value);
+                Assert.Equal(new[] { "----", Ui.Text("V") }, row.Skip(2).Take(2));
+                Assert.True(double.IsNaN(value));
+                ui.Call("timer1_Tick", null, EventArgs.Empty);
+                Assert.All(ui.Get<PointPairList>("list"), p => Assert.True(p.IsInvalid));
+            }
+        }
+
+        [Fact]
         public void SymbolBitsChooseTheModeAndTheUnit()
         {
             using (var ui = new Ui())

@@ -37,6 +37,8 @@ namespace MS8236DataView.Tests
             using (var ui = new Ui())
             {
                 AddReadings(ui);
+                // and a blank display
+                ui.Call("DataTreat", Frame(Blank, Blank, Blank, Blank));
                 string[][] rows = Rows(ui);
                 string path = TempFile(".mdt");
                 var shown = Ui.Answering(() => ui.Click("toolStripButton3"), path, "OK");
@@ -47,10 +49,10 @@ namespace MS8236DataView.Tests
                 shown = Ui.Answering(() => ui.Click("openToolStripMenuItem"), path);
                 Assert.Equal(new[] { Ui.Text("FileOpen") }, shown);
                 Assert.Equal(rows, Rows(ui));
-                Assert.Equal(2, ui.Grid.CurrentCell.RowIndex);
+                Assert.Equal(3, ui.Grid.CurrentCell.RowIndex);
                 var list = ui.Get<PointPairList>("list");
-                Assert.Equal(new double[] { 0, 1, 2 }, list.Select(p => p.X));
-                Assert.Equal(new[] { 1.234, -0.56, 6600 }, list.Select(p => Math.Round(p.Y, 5)));
+                Assert.Equal(new double[] { 0, 1, 2, 3 }, list.Select(p => p.X));
+                Assert.Equal(new[] { 1.234, -0.56, 6600, double.NaN }, list.Select(p => Math.Round(p.Y, 5)));
             }
         }
 

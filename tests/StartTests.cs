@@ -24,6 +24,11 @@ namespace MS8236DataView.Tests
                 Assert.Equal(0, window.SelectedIndex);
                 Assert.True(ui.Get<System.Threading.Thread>("ComCheckThread").IsAlive);
             }
+            // A user who may not install the fonts: Load goes on to its end
+            using (var ui = new Ui(asUser: true))
+            {
+                Assert.True(ui.Get<System.Threading.Thread>("ComCheckThread").IsAlive);
+            }
         }
     }
 }

@@ -21,7 +21,12 @@ namespace MS8236DataView.Tests
     {
         public readonly Form1 Form;
 
-        public Ui()
+        [DllImport("libc")] static extern int seteuid(int euid);
+
+        /// <param name="asUser">
+        /// Loads the form as a user who may not write the font folder, before the fonts are there.
+        /// </param>
+        public Ui(bool asUser = false)
         {
             // The fonts are installed already, so Load does not copy them from the test host's
             // folder: without MONO_IOMAP they stand in the working folder under the names that
@@ -29,7 +34,24 @@ namespace MS8236DataView.Tests
             System.IO.File.WriteAllBytes(@"C:\Windows\Fonts\Let's go Digital Regular.ttf", new byte[0]);
             System.IO.File.WriteAllBytes(@"C:\Windows\Fonts\arial.ttf", new byte[0]);
             Form = new Form1();
-            Form.Show();
+            if (asUser)
+            {
+                // the fonts to copy, under the names that Load reads them from
+                foreach (string font in new[] { "Let's go Digital Regular.ttf", "arial.ttf" })
+                {
+                    System.IO.File.WriteAllBytes(Application.StartupPath + "\\" + font, new byte[0]);
+                    System.IO.File.Delete(@"C:\Windows\Fonts\" + font);
+                }
+                Assert.Equal(0, seteuid(65534)); // nobody
+            }
+            try
+            {
+                Form.Show();
+            }
+            finally
+            {
+                seteuid(0);
+            }
             Pump(100);
         }
 
@@ -195,7 +217,7 @@ namespace MS8236DataView.Tests
     {
         // Display character codes, as in Form1's SEGCODE table; Dp is bit 7
         public static readonly byte[] Digit = { 0x5F, 0x06, 0x6B, 0x2F, 0x36, 0x3D, 0x7D, 0x07, 0x7F, 0x3F };
-        public const byte Blank = 0x00, L = 0x58, Dp = 0x80;
+        public const byte Blank = 0x00, Minus = 0x20, L = 0x58, Dp = 0x80;
 
         /// <summary>Display characters in bytes 9 (leftmost) to 6, then (index, value) pairs.</summary>
         public static byte[] Frame(int c9, int c8, int c7, int c6, params int[] indexValue)
