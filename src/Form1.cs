@@ -228,8 +228,7 @@ namespace MS8236DataView
                             this.toolStripComboBox1.Items.Clear();
                             for (int k = 0; k < port.Length; k++)
                             {
-                                string serialPort = port[k];
-                                this.toolStripComboBox1.Items.Add(serialPort);
+                                this.toolStripComboBox1.Items.Add(port[k]);
                             }
                             // Selects the last port, the same rule as in Form1_Load.
                             this.toolStripComboBox1.SelectedIndex = this.toolStripComboBox1.Items.Count - 1;
@@ -339,7 +338,6 @@ namespace MS8236DataView
 
             string str;
             string str1 = "";
-            string str2 = "";
             string str3 = "";
             string str4 = "";
             str = "";
@@ -484,7 +482,6 @@ namespace MS8236DataView
 
             label2.Text = str + Space;
 
-            str2 = str;
             // iDp records where the decimal point sits and selects the Y-axis range further down.
             // Each later test overrides the earlier ones, so when several point bits are set the
             // leftmost point wins. Examples: "1234" gives 5, ".1234" gives 1, "1.234" gives 2,
@@ -1148,7 +1145,7 @@ namespace MS8236DataView
             a = this.dataGridView1.Rows.Add();
             dataGridView1.Rows[a].Cells[0].Value = a.ToString();
             dataGridView1.Rows[a].Cells[1].Value = str3;
-            dataGridView1.Rows[a].Cells[2].Value = str2;
+            dataGridView1.Rows[a].Cells[2].Value = str;
             dataGridView1.Rows[a].Cells[3].Value = str4;
 
             if (Label_REL.Visible)
@@ -1174,14 +1171,10 @@ namespace MS8236DataView
 
             dataGridView1.CurrentCell = dataGridView1.Rows[a].Cells[0];//自动滚
 
-            str1 = str2;
-
-
             // The grid keeps the display text with its spaces; they are removed only for parsing.
-            str1 = str1.Replace(Space, "");
+            str1 = str.Replace(Space, "");
             string[] t;
-            char[] cc = { 'L' };
-            t = str1.Split(cc);
+            t = str1.Split('L');
             float y;
             // Text containing 'L' cannot be parsed, so the point is pinned to the Y-axis limit set
             // above for this frame: the minimum when a '-' is present, otherwise the maximum. The
@@ -1189,8 +1182,7 @@ namespace MS8236DataView
             // such as the blank display of a mode change, gives NaN, which the chart leaves out.
             if (t.Length > 1)
             {
-                char[] cc1 = { '-' };
-                t = str1.Split(cc1);
+                t = str1.Split('-');
                 if (t.Length > 1)
                 {
                     //这里应该填整个y视窗的最小值
@@ -1420,9 +1412,7 @@ namespace MS8236DataView
 
             for (i = planX0; i < ValueIndex; i++)
             {
-                int dataCount = TimeBuffer[i];
-                double dataValue = ValueBuffer[i];
-                list.Add(dataCount, dataValue);
+                list.Add(TimeBuffer[i], ValueBuffer[i]);
             }
             
             this.zedGraphControl1.AxisChange();
@@ -1467,11 +1457,10 @@ namespace MS8236DataView
                     // At 9600 baud, 22 bytes of 10 bits each (8N1) take about 23 ms, close to this
                     // period. At 2400 baud a frame takes about 92 ms, so most ticks find fewer
                     // than 22 bytes and read nothing.
-                    timer1.Interval = (1) * (22);
+                    timer1.Interval = 22;
                     timer1.Enabled = true;
                     timer1.Start();
                     RunStopStatus = true;
-                    int s = MySerialPort.BytesToRead;
                 }
             }
             catch (Exception f)
@@ -1623,13 +1612,11 @@ namespace MS8236DataView
                                     string str1 = dataGridView1.Rows[i + d].Cells[2].Value.ToString();
                                     str1 = str1.Replace(" ", "");
                                     string[] t;
-                                    char[] cc = { 'L' };
-                                    t = str1.Split(cc);
+                                    t = str1.Split('L');
                                     float y;
                                     if (t.Length > 1)
                                     {
-                                        char[] cc1 = { '-' };
-                                        t = str1.Split(cc1);
+                                        t = str1.Split('-');
                                         if (t.Length > 1)
                                         {
                                             //这里应该填整个y视窗的最小值
@@ -1657,13 +1644,11 @@ namespace MS8236DataView
                                     string str1 = dataGridView1.Rows[i + d].Cells[2].Value.ToString();
                                     str1 = str1.Replace(" ", "");
                                     string[] t;
-                                    char[] cc = { 'L' };
-                                    t = str1.Split(cc);
+                                    t = str1.Split('L');
                                     float y;
                                     if (t.Length > 1)
                                     {
-                                        char[] cc1 = { '-' };
-                                        t = str1.Split(cc1);
+                                        t = str1.Split('-');
                                         if (t.Length > 1)
                                         {
                                             //这里应该填整个y视窗的最小值
@@ -1690,9 +1675,7 @@ namespace MS8236DataView
                             list.Clear();
                             for (int i = 0; i < ValueIndex; i++)
                             {
-                                int d1 = TimeBuffer[i];
-                                double d2 = ValueBuffer[i];
-                                list.Add(d1, d2);
+                                list.Add(TimeBuffer[i], ValueBuffer[i]);
                             }
 
                             this.zedGraphControl1.AxisChange();
