@@ -104,17 +104,17 @@ namespace MS8236DataView
             // Fonts shipped in the startup folder are copied into the system font folder only when
             // missing. For arial.ttf, both capitalisations of the file name are checked. A user
             // without the right to write the system font folder goes on without the copies.
-            string fDest = Application.StartupPath + "\\Let's go Digital Regular.ttf";
+            string fontSource = Application.StartupPath + "\\Let's go Digital Regular.ttf";
             try
             {
                 if (!File.Exists(@"C:\Windows\Fonts\Let's go Digital Regular.ttf"))
                 {
-                    System.IO.File.Copy(fDest, @"C:\Windows\Fonts\Let's go Digital Regular.ttf", true);
+                    System.IO.File.Copy(fontSource, @"C:\Windows\Fonts\Let's go Digital Regular.ttf", true);
                 }
-                fDest = Application.StartupPath + "\\arial.ttf";
+                fontSource = Application.StartupPath + "\\arial.ttf";
                 if (!File.Exists(@"C:\Windows\Fonts\arial.ttf") && !File.Exists(@"C:\Windows\Fonts\Arial.ttf"))
                 {
-                    System.IO.File.Copy(fDest, @"C:\Windows\Fonts\arial.ttf", true);
+                    System.IO.File.Copy(fontSource, @"C:\Windows\Fonts\arial.ttf", true);
                 }
             }
             catch (UnauthorizedAccessException)
@@ -255,12 +255,12 @@ namespace MS8236DataView
         {
             ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
 
-            string dialogExeclFilter = rm.GetString("ExeclFileFormat");
+            string dialogExcelFilter = rm.GetString("ExeclFileFormat");
             string dialogTitle = rm.GetString("ExportExcelFile");
-            string ss = rm.GetString("DataExportSuccessfully");
+            string message = rm.GetString("DataExportSuccessfully");
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.Filter = dialogExeclFilter;
+            saveFileDialog.Filter = dialogExcelFilter;
             saveFileDialog.FilterIndex = 0;
             saveFileDialog.RestoreDirectory = true;
             // CreatePrompt asks before creating a file that does not exist yet.
@@ -306,7 +306,7 @@ namespace MS8236DataView
                     }
                     sw.Close();
                     myStream.Close();
-                    MessageBox.Show(ss, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
+                    MessageBox.Show(message, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
                 }
                 catch (Exception e)
                 {
@@ -332,7 +332,7 @@ namespace MS8236DataView
             long beginTime = DateTime.Now.Ticks;
             ResourceManager rm1 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
             string NegSign = rm1.GetString("NegSign");
-            string DispayL = rm1.GetString("L");
+            string DisplayL = rm1.GetString("L");
             string Dp = rm1.GetString("Dp");
             string Space = rm1.GetString("Space");
 
@@ -346,7 +346,7 @@ namespace MS8236DataView
 
             // Bytes 6 to 9 each carry one display character. The low 7 bits are matched against
             // SEGCODE, and the index of the match is the character: 0 to 9 are digits, 10 is
-            // Space, 11 is NegSign and 12 is DispayL. A byte that matches no entry leaves SEGIndex
+            // Space, 11 is NegSign and 12 is DisplayL. A byte that matches no entry leaves SEGIndex
             // at 13 and adds nothing, so the text has one character fewer.
             cmp = buf[6] & 0x7F;
             for (SEGIndex = 0; SEGIndex < SEGCODE.Length; SEGIndex++)
@@ -371,7 +371,7 @@ namespace MS8236DataView
             }
             else if (SEGIndex == 12)
             {
-                str = DispayL;
+                str = DisplayL;
             }
             // Bit 7 places Dp immediately left of this byte's character.
             if ((buf[6] & 0x80) != 0)
@@ -404,7 +404,7 @@ namespace MS8236DataView
             }
             else if (SEGIndex == 12)
             {
-                str = DispayL + str;
+                str = DisplayL + str;
             }
             //小数点
             if ((buf[7] & 0x80) != 0)
@@ -435,7 +435,7 @@ namespace MS8236DataView
             }
             else if (SEGIndex == 12)
             {
-                str = DispayL + str;
+                str = DisplayL + str;
             }
             //小数点
             if ((buf[8] & 0x80) != 0)
@@ -466,7 +466,7 @@ namespace MS8236DataView
             }
             else if (SEGIndex == 12)
             {
-                str = DispayL + str;
+                str = DisplayL + str;
             }
             //小数点
             if ((buf[9] & 0x80) != 0)
@@ -720,14 +720,14 @@ namespace MS8236DataView
                     str4 = Fahrenheit;
                 }
             }
-            string strF;
+            string strCap;
             string mF;
             string uF;
             string nF;
             nF = rm1.GetString("nF");
             uF = rm1.GetString("uF");
             mF = rm1.GetString("mF");
-            strF = rm1.GetString("Capacitance");
+            strCap = rm1.GetString("Capacitance");
             if (Label_CAP_F.Visible)//电容
             {
 
@@ -757,7 +757,7 @@ namespace MS8236DataView
                     str4 = mF;
 
                 }
-                str3 = strF;
+                str3 = strCap;
             }
             else
             {
@@ -850,11 +850,11 @@ namespace MS8236DataView
             }
             //"二极管电压值";
             string DiodeVoltage = rm1.GetString("DiodeVoltage");
-            string VOTE = rm1.GetString("V");
-            string ICURRENT = rm1.GetString("A");
-            string uVo = rm1.GetString("uV");
+            string V = rm1.GetString("V");
+            string A = rm1.GetString("A");
+            string uV = rm1.GetString("uV");
             string uA = rm1.GetString("uA");
-            string mVO = rm1.GetString("mV");
+            string mV = rm1.GetString("mV");
             string mA = rm1.GetString("mA");
 
             string AcVoltage = rm1.GetString("AcVoltage");//"交流电压";
@@ -872,7 +872,7 @@ namespace MS8236DataView
                     str3 = DiodeVoltage;
                     if (Label_Diode.Visible)
                     {
-                        str4 = VOTE;
+                        str4 = V;
                     }
                 }
                 else
@@ -909,19 +909,19 @@ namespace MS8236DataView
                     //电压
                     if (Label_V.Visible)
                     {
-                        str4 = VOTE;
+                        str4 = V;
                     }
                     //电流
                     if (Label_A.Visible)
                     {
-                        str4 = ICURRENT;
+                        str4 = A;
                     }
                     // The m and u prefixes are applied after the base unit, so they replace it.
                     if (Label_m.Visible)
                     {
                         if (Label_V.Visible)
                         {
-                            str4 = mVO;
+                            str4 = mV;
                         }
                         //电流
                         if (Label_A.Visible)
@@ -933,7 +933,7 @@ namespace MS8236DataView
                     {
                         if (Label_V.Visible)
                         {
-                            str4 = uVo;
+                            str4 = uV;
                         }
                         //电流
                         if (Label_A.Visible)
@@ -1074,7 +1074,7 @@ namespace MS8236DataView
                 }
             }
 
-            if (str4 == ICURRENT)//安培电流
+            if (str4 == A)//安培电流
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 2)
@@ -1088,7 +1088,7 @@ namespace MS8236DataView
                     this.zedGraphControl1.GraphPane.YAxis.Scale.Max = 11;
                 }
             }
-            if (str4 == mVO)//毫伏电压
+            if (str4 == mV)//毫伏电压
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 3)
@@ -1103,7 +1103,7 @@ namespace MS8236DataView
                 }
             }
            
-            if (str4 == VOTE)//伏特电压
+            if (str4 == V)//伏特电压
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 2)
@@ -1563,12 +1563,12 @@ namespace MS8236DataView
             {
                 ResourceManager rm7 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
                 string dialogDataFilter = rm7.GetString("DataFileFormatMDT");
-                string dialogSaveTitle = rm7.GetString("FileOpen");
+                string dialogOpenTitle = rm7.GetString("FileOpen");
                 string NewDataFile = rm7.GetString("NewDataFile");
 
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.Filter = dialogDataFilter;
-                openFileDialog.Title = dialogSaveTitle;
+                openFileDialog.Title = dialogOpenTitle;
                 openFileDialog.FileName = NewDataFile;
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
