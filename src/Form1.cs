@@ -338,8 +338,8 @@ namespace MS8236DataView
 
             string str;
             string str1 = "";
-            string str3 = "";
-            string str4 = "";
+            string mode = "";
+            string unit = "";
             str = "";
             int SEGIndex, cmp;
             int iDp = 0;
@@ -698,26 +698,26 @@ namespace MS8236DataView
             string Fahrenheit = rm1.GetString("Fahrenheit");
             if (Label_100.Visible)
             {
-                str3 = Duty;
-                str4 = Percentage;
+                mode = Duty;
+                unit = Percentage;
 
             }
             if (Label_hFE.Visible)
             {
-                str3 = Transistor;//"三极管放大倍数";
-                str4 = hFE;
+                mode = Transistor;//"三极管放大倍数";
+                unit = hFE;
             }
             if (Label_Temp_F.Visible || Label_Temp_C.Visible)
             {
-                str3 = Temperature;
+                mode = Temperature;
 
                 if (Label_Temp_C.Visible)
                 {
-                    str4 = Celsius;
+                    unit = Celsius;
                 }
                 if (Label_Temp_F.Visible)
                 {
-                    str4 = Fahrenheit;
+                    unit = Fahrenheit;
                 }
             }
             string strCap;
@@ -733,13 +733,13 @@ namespace MS8236DataView
 
 
                 // Bits 4 to 6 of byte 20 give the capacitance prefix. Any other pattern leaves the
-                // three prefix labels and str4 as they were.
+                // three prefix labels and unit as they were.
                 if ((buf[20] & 0x70) == 0x40)
                 {
                     this.Label_CAP_m.Visible = false;
                     this.Label_CAP_u.Visible = false;
                     this.Label_CAP_n.Visible = true;
-                    str4 = nF;
+                    unit = nF;
 
                 }
                 if ((buf[20] & 0x70) == 0x20)
@@ -747,17 +747,17 @@ namespace MS8236DataView
                     this.Label_CAP_m.Visible = false;
                     this.Label_CAP_u.Visible = true;
                     this.Label_CAP_n.Visible = false;
-                    str4 = uF;
+                    unit = uF;
                 }
                 if ((buf[20] & 0x70) == 0x10)
                 {
                     this.Label_CAP_m.Visible = true;
                     this.Label_CAP_u.Visible = false;
                     this.Label_CAP_n.Visible = false;
-                    str4 = mF;
+                    unit = mF;
 
                 }
-                str3 = strCap;
+                mode = strCap;
             }
             else
             {
@@ -795,12 +795,12 @@ namespace MS8236DataView
                     if (Label_O.Visible)
                     {
 
-                        str4 = MO;
+                        unit = MO;
                     }
                     if (Label_Hz.Visible)
                     {
 
-                        str4 = MH;
+                        unit = MH;
                     }
                 }
                 else if ((buf[21] & 0x30) == 0x20)
@@ -810,11 +810,11 @@ namespace MS8236DataView
                     if (Label_O.Visible)
                     {
 
-                        str4 = KO;
+                        unit = KO;
                     }
                     if (Label_Hz.Visible)
                     {
-                        str4 = KH;
+                        unit = KH;
 
                     }
                 }
@@ -824,23 +824,23 @@ namespace MS8236DataView
                     this.Label_k.Visible = false;
                     if (Label_O.Visible)
                     {
-                        str4 = O;
+                        unit = O;
                     }
                     if (Label_Hz.Visible)
                     {
-                        str4 = H;
+                        unit = H;
                     }
                 }
 
                 if (Label_O.Visible)
                 {
 
-                    str3 = strRes;
+                    mode = strRes;
                 }
                 if (Label_Hz.Visible)
                 {
 
-                    str3 = strFreq;
+                    mode = strFreq;
                 }
             }
             else
@@ -869,10 +869,10 @@ namespace MS8236DataView
                 {
                     Label_AC.Visible = false;
                     Label_DC.Visible = false;
-                    str3 = DiodeVoltage;
+                    mode = DiodeVoltage;
                     if (Label_Diode.Visible)
                     {
-                        str4 = V;
+                        unit = V;
                     }
                 }
                 else
@@ -885,11 +885,11 @@ namespace MS8236DataView
                         //交流
                         if (Label_V.Visible)
                         {
-                            str3 = AcVoltage;
+                            mode = AcVoltage;
                         }
                         else if (Label_A.Visible)
                         {
-                            str3 = AcCurrent;
+                            mode = AcCurrent;
                         }
                     }
                     else
@@ -899,46 +899,46 @@ namespace MS8236DataView
                         //直流
                         if (Label_V.Visible)
                         {
-                            str3 = DcVoltage;
+                            mode = DcVoltage;
                         }
                         else if (Label_A.Visible)
                         {
-                            str3 = DcCurrent;
+                            mode = DcCurrent;
                         }
                     }
                     //电压
                     if (Label_V.Visible)
                     {
-                        str4 = V;
+                        unit = V;
                     }
                     //电流
                     if (Label_A.Visible)
                     {
-                        str4 = A;
+                        unit = A;
                     }
                     // The m and u prefixes are applied after the base unit, so they replace it.
                     if (Label_m.Visible)
                     {
                         if (Label_V.Visible)
                         {
-                            str4 = mV;
+                            unit = mV;
                         }
                         //电流
                         if (Label_A.Visible)
                         {
-                            str4 = mA;
+                            unit = mA;
                         }
                     }
                     if (Label_u.Visible)
                     {
                         if (Label_V.Visible)
                         {
-                            str4 = uV;
+                            unit = uV;
                         }
                         //电流
                         if (Label_A.Visible)
                         {
-                            str4 = uA;
+                            unit = uA;
                         }
                     }
                 }
@@ -951,7 +951,7 @@ namespace MS8236DataView
             }
             
            // Each block sets both limits, and when several match, the last one wins. The unit
-           // tests below compare str4 with the same resource strings it was assigned from above.
+           // checks below compare unit with the same resource strings it was assigned from above.
            if (Label_100.Visible)//负载比
             {
                 this.zedGraphControl1.GraphPane.YAxis.Scale.Min = 0;
@@ -1023,7 +1023,7 @@ namespace MS8236DataView
 
             }
 
-            if (str4 == H)//频率
+            if (unit == H)//频率
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 2)
@@ -1043,7 +1043,7 @@ namespace MS8236DataView
                 }
             }
 
-            if (str4 == uA)//微安电流
+            if (unit == uA)//微安电流
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 4)
@@ -1059,7 +1059,7 @@ namespace MS8236DataView
 
             }
 
-            if (str4 == mA)//毫安电流
+            if (unit == mA)//毫安电流
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 3)
@@ -1074,7 +1074,7 @@ namespace MS8236DataView
                 }
             }
 
-            if (str4 == A)//安培电流
+            if (unit == A)//安培电流
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 2)
@@ -1088,7 +1088,7 @@ namespace MS8236DataView
                     this.zedGraphControl1.GraphPane.YAxis.Scale.Max = 11;
                 }
             }
-            if (str4 == mV)//毫伏电压
+            if (unit == mV)//毫伏电压
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 3)
@@ -1103,7 +1103,7 @@ namespace MS8236DataView
                 }
             }
            
-            if (str4 == V)//伏特电压
+            if (unit == V)//伏特电压
             {
                 //开路和短路，设置在正常值范围内。
                 if (iDp <= 2)
@@ -1144,9 +1144,9 @@ namespace MS8236DataView
             // The row index goes in column 0 and is reused as the X value of the plotted point.
             a = this.dataGridView1.Rows.Add();
             dataGridView1.Rows[a].Cells[0].Value = a.ToString();
-            dataGridView1.Rows[a].Cells[1].Value = str3;
+            dataGridView1.Rows[a].Cells[1].Value = mode;
             dataGridView1.Rows[a].Cells[2].Value = str;
-            dataGridView1.Rows[a].Cells[3].Value = str4;
+            dataGridView1.Rows[a].Cells[3].Value = unit;
 
             if (Label_REL.Visible)
             {
@@ -1222,37 +1222,37 @@ namespace MS8236DataView
             this.mPane.XAxis.Title.Text = "";
             if (Label_V.Visible)
             {
-                mPane.YAxis.Title.Text = str4;
+                mPane.YAxis.Title.Text = unit;
             }
             if (Label_A.Visible)
             {
-                mPane.YAxis.Title.Text = str4;
+                mPane.YAxis.Title.Text = unit;
             }
             if (Label_Hz.Visible)
             {
-                mPane.YAxis.Title.Text = str4;
+                mPane.YAxis.Title.Text = unit;
             }
             if (Label_O.Visible)
             {
-                mPane.YAxis.Title.Text = str4;
+                mPane.YAxis.Title.Text = unit;
             }
             if (Label_CAP_F.Visible)
             {
-                mPane.YAxis.Title.Text = str4;
+                mPane.YAxis.Title.Text = unit;
             }
             if (Label_Temp_F.Visible || Label_Temp_C.Visible)
             {
-                mPane.YAxis.Title.Text = str4;
+                mPane.YAxis.Title.Text = unit;
             }
             if (Label_hFE.Visible)
             {
-                mPane.YAxis.Title.Text = str4;
+                mPane.YAxis.Title.Text = unit;
             }
             if (Label_100.Visible)
             {
-                mPane.YAxis.Title.Text = str4;
+                mPane.YAxis.Title.Text = unit;
             }
-            this.mPane.Title.Text = str3 + Space + Test;
+            this.mPane.Title.Text = mode + Space + Test;
 
             // Ticks are 100 ns each, so dividing by 10000 gives the decode time in milliseconds.
             long endTime = System.DateTime.Now.Ticks;
