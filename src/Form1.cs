@@ -89,10 +89,10 @@ namespace MS8236DataView
             if (SaveDataFlag == true)
             {
               
-                ResourceManager rm2 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                string message2 = rm2.GetString("SaveMeassage");
+                ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                string message = rm.GetString("SaveMeassage");
 
-                if (MessageBox.Show(message2,"", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign) == DialogResult.Yes)
+                if (MessageBox.Show(message,"", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign) == DialogResult.Yes)
                 {
                     saveToolStripMenuItem_Click(sender, e);
                 }
@@ -330,11 +330,11 @@ namespace MS8236DataView
         {
             // Start of the decode timing shown in toolStripLabel1.
             long beginTime = DateTime.Now.Ticks;
-            ResourceManager rm1 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-            string NegSign = rm1.GetString("NegSign");
-            string DisplayL = rm1.GetString("L");
-            string Dp = rm1.GetString("Dp");
-            string Space = rm1.GetString("Space");
+            ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+            string NegSign = rm.GetString("NegSign");
+            string DisplayL = rm.GetString("L");
+            string Dp = rm.GetString("Dp");
+            string Space = rm.GetString("Space");
 
             string str;
             string str1 = "";
@@ -689,13 +689,13 @@ namespace MS8236DataView
             }
 
             //其他显示
-            string Duty = rm1.GetString("Duty");//"负载比";
-            string Percentage = rm1.GetString("Percentage");
-            string Transistor = rm1.GetString("Transistor");
-            string hFE = rm1.GetString("hFE");
-            string Temperature = rm1.GetString("Temperature");//"温度";
-            string Celsius = rm1.GetString("Celsius");
-            string Fahrenheit = rm1.GetString("Fahrenheit");
+            string Duty = rm.GetString("Duty");//"负载比";
+            string Percentage = rm.GetString("Percentage");
+            string Transistor = rm.GetString("Transistor");
+            string hFE = rm.GetString("hFE");
+            string Temperature = rm.GetString("Temperature");//"温度";
+            string Celsius = rm.GetString("Celsius");
+            string Fahrenheit = rm.GetString("Fahrenheit");
             if (Label_100.Visible)
             {
                 mode = Duty;
@@ -724,10 +724,10 @@ namespace MS8236DataView
             string mF;
             string uF;
             string nF;
-            nF = rm1.GetString("nF");
-            uF = rm1.GetString("uF");
-            mF = rm1.GetString("mF");
-            strCap = rm1.GetString("Capacitance");
+            nF = rm.GetString("nF");
+            uF = rm.GetString("uF");
+            mF = rm.GetString("mF");
+            strCap = rm.GetString("Capacitance");
             if (Label_CAP_F.Visible)//电容
             {
 
@@ -774,14 +774,14 @@ namespace MS8236DataView
             string H;
             string strRes;
             string strFreq;
-            MO = rm1.GetString("MOhm");
-            MH = rm1.GetString("MHz");
-            KO = rm1.GetString("KOhm");
-            KH = rm1.GetString("KHz");
-            O = rm1.GetString("Ohm");
-            H = rm1.GetString("Hz");
-            strRes = rm1.GetString("Resistance");
-            strFreq = rm1.GetString("Frequency");
+            MO = rm.GetString("MOhm");
+            MH = rm.GetString("MHz");
+            KO = rm.GetString("KOhm");
+            KH = rm.GetString("KHz");
+            O = rm.GetString("Ohm");
+            H = rm.GetString("Hz");
+            strRes = rm.GetString("Resistance");
+            strFreq = rm.GetString("Frequency");
 
 
             if ((Label_Hz.Visible) || (Label_O.Visible))
@@ -849,18 +849,18 @@ namespace MS8236DataView
                 Label_k.Visible = false;
             }
             //"二极管电压值";
-            string DiodeVoltage = rm1.GetString("DiodeVoltage");
-            string V = rm1.GetString("V");
-            string A = rm1.GetString("A");
-            string uV = rm1.GetString("uV");
-            string uA = rm1.GetString("uA");
-            string mV = rm1.GetString("mV");
-            string mA = rm1.GetString("mA");
+            string DiodeVoltage = rm.GetString("DiodeVoltage");
+            string V = rm.GetString("V");
+            string A = rm.GetString("A");
+            string uV = rm.GetString("uV");
+            string uA = rm.GetString("uA");
+            string mV = rm.GetString("mV");
+            string mA = rm.GetString("mA");
 
-            string AcVoltage = rm1.GetString("AcVoltage");//"交流电压";
-            string DcVoltage = rm1.GetString("DcVoltage");//"直流电压";
-            string AcCurrent = rm1.GetString("AcCurrent");//"交流电流";
-            string DcCurrent = rm1.GetString("DcCurrent");//"直流电流";
+            string AcVoltage = rm.GetString("AcVoltage");//"交流电压";
+            string DcVoltage = rm.GetString("DcVoltage");//"直流电压";
+            string AcCurrent = rm.GetString("AcCurrent");//"交流电流";
+            string DcCurrent = rm.GetString("DcCurrent");//"直流电流";
             if (Label_V.Visible || Label_A.Visible)//电压电流
             {
                 // When the diode bit is set, the AC/DC and m/u handling is skipped, so the unit is
@@ -1137,10 +1137,10 @@ namespace MS8236DataView
                 this.textBox1.Clear();
             }
 
-            string REL = rm1.GetString("REL");
-            string MIN = rm1.GetString("MIN");
-            string MAX = rm1.GetString("MAX");
-            string PEAK = rm1.GetString("PEAK");
+            string REL = rm.GetString("REL");
+            string MIN = rm.GetString("MIN");
+            string MAX = rm.GetString("MAX");
+            string PEAK = rm.GetString("PEAK");
             // The row index goes in column 0 and is reused as the X value of the plotted point.
             a = this.dataGridView1.Rows.Add();
             dataGridView1.Rows[a].Cells[0].Value = a.ToString();
@@ -1218,7 +1218,7 @@ namespace MS8236DataView
             }
 
             
-            string Test=rm1.GetString("Test");
+            string Test=rm.GetString("Test");
             this.mPane.XAxis.Title.Text = "";
             if (Label_V.Visible)
             {
@@ -1325,8 +1325,8 @@ namespace MS8236DataView
                         }
                         else
                         {
-                            ResourceManager rm2 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                            rm2.GetString("number1");
+                            ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                            rm.GetString("number1");
                             buf = new byte[MySerialPort.BytesToRead];
                             MySerialPort.Read(buf, 0, buf.Length);
                         }
@@ -1488,26 +1488,26 @@ namespace MS8236DataView
         //导出
         private void exPortToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ResourceManager rm3 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-            string message3 = rm3.GetString("PleaseStopBeforeOperating");
+            ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+            string message = rm.GetString("PleaseStopBeforeOperating");
            
             // Export is refused while acquisition runs, so the grid does not grow during the
             // write.
             if (RunStopStatus == false)
                 Excel(dataGridView1);
             else
-                MessageBox.Show(message3);//"请先停止再进行此操作！");
+                MessageBox.Show(message);//"请先停止再进行此操作！");
         }
         //保存
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (RunStopStatus == false)
             {
-                ResourceManager rm4 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                string dialogDataFilter = rm4.GetString("DataFileFormatMDT");
-                string dialogSaveTitle = rm4.GetString("FileSave");
-                string NewDataFile = rm4.GetString("NewDataFile");
-                string message5=rm4.GetString("DataSavedSuccessfully");
+                ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                string dialogDataFilter = rm.GetString("DataFileFormatMDT");
+                string dialogSaveTitle = rm.GetString("FileSave");
+                string NewDataFile = rm.GetString("NewDataFile");
+                string message=rm.GetString("DataSavedSuccessfully");
                 
                 SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                 try
@@ -1534,7 +1534,7 @@ namespace MS8236DataView
                                     mf.WriteLine(dataString);
                                 }
                                 mf.Close();
-                                MessageBox.Show(message5);
+                                MessageBox.Show(message);
                             }
                             finally
                             {
@@ -1551,9 +1551,9 @@ namespace MS8236DataView
             }
             else
             {
-                ResourceManager rm6 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                string message6=rm6.GetString("PleaseStopBeforeOperating");
-                MessageBox.Show(message6);
+                ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                string message=rm.GetString("PleaseStopBeforeOperating");
+                MessageBox.Show(message);
             }
         }
         //打开
@@ -1561,10 +1561,10 @@ namespace MS8236DataView
         {
             if (RunStopStatus == false)
             {
-                ResourceManager rm7 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                string dialogDataFilter = rm7.GetString("DataFileFormatMDT");
-                string dialogOpenTitle = rm7.GetString("FileOpen");
-                string NewDataFile = rm7.GetString("NewDataFile");
+                ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                string dialogDataFilter = rm.GetString("DataFileFormatMDT");
+                string dialogOpenTitle = rm.GetString("FileOpen");
+                string NewDataFile = rm.GetString("NewDataFile");
 
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.Filter = dialogDataFilter;
@@ -1695,10 +1695,10 @@ namespace MS8236DataView
             }
             else
             {
-                ResourceManager rm8 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                string message8=rm8.GetString("PleaseStopBeforeOperating");
+                ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                string message=rm.GetString("PleaseStopBeforeOperating");
 
-                MessageBox.Show(message8);
+                MessageBox.Show(message);
             }
         }
         //新建
@@ -1706,10 +1706,10 @@ namespace MS8236DataView
         {
             if (RunStopStatus == false)
             {
-                ResourceManager rm9 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                string message9=rm9.GetString("NewFileCreat");
+                ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                string message=rm.GetString("NewFileCreat");
                 
-                if (MessageBox.Show(message9, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (MessageBox.Show(message, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     this.dataGridView1.Rows.Clear();
                     this.list.Clear();
@@ -1722,19 +1722,19 @@ namespace MS8236DataView
             }
             else
             {
-                ResourceManager rm10 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-                string message10 = rm10.GetString("PleaseStopBeforeOperating");
-                MessageBox.Show(message10);
+                ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+                string message = rm.GetString("PleaseStopBeforeOperating");
+                MessageBox.Show(message);
             }
         }
 
         //退出系统
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ResourceManager rm11 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-            string message11 = rm11.GetString("ExitMeassage");
+            ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+            string message = rm.GetString("ExitMeassage");
            
-            if (MessageBox.Show(message11, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(message, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 if (MySerialPort.IsOpen)
                 {
@@ -1750,10 +1750,10 @@ namespace MS8236DataView
         //关于系统
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ResourceManager rm12 = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
-            string message12 = rm12.GetString("Ver");
-            string message13 = rm12.GetString("DMMDataLogger");
-            MessageBox.Show(message12, message13, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ResourceManager rm = new ResourceManager("MS8236DataView.Properties.Resources", typeof(MS8236DataView.Properties.Resources).Assembly);
+            string message = rm.GetString("Ver");
+            string title = rm.GetString("DMMDataLogger");
+            MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
             
         }
     }
